@@ -18,9 +18,7 @@ namespace ListViewSorter
 						// whereas text order puts "10" first.
 						if ((x is string) && IsWholeNumber((string)x) && (y is string) && IsWholeNumber((string)y))
 						{
-								// Digit strings beyond Int32 range make Convert.ToInt32 throw
-								// OverflowException.
-								return base.Compare(Convert.ToInt32(x), Convert.ToInt32(y));
+								return base.Compare(Convert.ToInt64(x), Convert.ToInt64(y));
 						}
 
 						return base.Compare(x, y);

@@ -40,15 +40,12 @@ namespace NameGenerator
         {
             InitializeComponent();
 
-            mNameList = nameList;
-
-            // Reverse works in place on the caller's list, which stays reversed afterwards. Rows
-            // appear in reverse of the list order given.
+            // A copy, reversed so that rows appear in reverse of the list order given; the
+            // caller's list keeps its order.
+            mNameList = new List<NameInfoPair>(nameList);
             mNameList.Reverse();
 
             mColumnSorter = new ListViewColumnSorter();
-            
-            lvHistory.ListViewItemSorter = mColumnSorter;
         }
         
         private void NameHistory_Load(object sender, EventArgs e)
@@ -116,8 +113,10 @@ namespace NameGenerator
                 mColumnSorter.Order = SortOrder.Ascending;
             }
 
+            // The sorter is set only at the first click, so rows keep the given order until then.
             // Changing SortColumn or Order alone does not reorder the rows. Sort reapplies the
             // sorter with the new settings.
+            myListView.ListViewItemSorter = mColumnSorter;
             myListView.Sort();
         }
 
