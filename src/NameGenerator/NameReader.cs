@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.IO;
 
@@ -49,8 +50,8 @@ namespace NameGenerator
                     NameInfo ni = new NameInfo(ntType);
                     string[] dataArray = dataList.ToArray();
                     ni.Name = dataArray[0];
-                    ni.Frequency = Convert.ToDouble(dataArray[1]);
-                    ni.CumulativeFrequency = Convert.ToDouble(dataArray[2]);
+                    ni.Frequency = Convert.ToDouble(dataArray[1], CultureInfo.InvariantCulture);
+                    ni.CumulativeFrequency = Convert.ToDouble(dataArray[2], CultureInfo.InvariantCulture);
                     ni.Rank = Convert.ToInt64(dataArray[3]);
 
                     // SortedList.Add throws ArgumentException when two rows share a rank.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -124,6 +125,17 @@ namespace NameGenerator.Tests
             Assert.Equal(2.629, female[1].Frequency);
             Assert.Equal(Enumerable.Range(1, female.Count).Select(r => (long)r), female.Keys);
             Assert.Throws<ArgumentNullException>(() => ReadList(NameTypeEnum.ntFIRST_NAME, "missing"));
+
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(2.629, ReadList(NameTypeEnum.ntFIRST_NAME, "dist.female.first")[1].Frequency);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
