@@ -113,7 +113,8 @@ namespace NameGenerator
                 mColumnSorter.Order = SortOrder.Ascending;
             }
 
-            // The sorter is set only at the first click, so rows keep the given order until then.
+            // The sorter is set here, not in the constructor, so rows keep the given order until
+            // the first click.
             // Changing SortColumn or Order alone does not reorder the rows. Sort reapplies the
             // sorter with the new settings.
             myListView.ListViewItemSorter = mColumnSorter;
