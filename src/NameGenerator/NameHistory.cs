@@ -89,7 +89,7 @@ namespace NameGenerator
 
         }
 
-        private void lvHistory_ColumnClick_1(object sender, ColumnClickEventArgs e)
+        private void lvHistory_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             ListView myListView = (ListView)sender;
 
@@ -161,7 +161,7 @@ namespace NameGenerator
             this.lvHistory.UseCompatibleStateImageBehavior = false;
             this.lvHistory.View = System.Windows.Forms.View.Details;
             this.lvHistory.SelectedIndexChanged += new System.EventHandler(this.lvHistory_SelectedIndexChanged);
-            this.lvHistory.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvHistory_ColumnClick_1);
+            this.lvHistory.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lvHistory_ColumnClick);
             // 
             // colFullName
             // 
