@@ -16,16 +16,16 @@ namespace NameGenerator
         {
             SortedList<long, NameInfo> list = new SortedList<long, NameInfo>();
 
-            // Get read from the file to import names to a temp sorted list
+            // Read the file to import its names into the sorted list
             Assembly assembly = Assembly.GetExecutingAssembly();
             // A name that matches no resource gives a null stream, and the StreamReader
             // constructor then throws ArgumentNullException.
             Stream stream = assembly.GetManifestResourceStream(fileName);
             TextReader tr = new StreamReader(stream);
-            String dataRow = tr.ReadToEnd();
+            String dataText = tr.ReadToEnd();
             tr.Close();
 
-            string[] dataRows = dataRow.Split(new char[]{'\n'});
+            string[] dataRows = dataText.Split(new char[]{'\n'});
 
             foreach (string row in dataRows)
             {
