@@ -48,11 +48,10 @@ namespace NameGenerator
                 if (dataList.Count == 4)
                 {
                     NameInfo ni = new NameInfo(ntType);
-                    string[] dataArray = dataList.ToArray();
-                    ni.Name = dataArray[0];
-                    ni.Frequency = Convert.ToDouble(dataArray[1], CultureInfo.InvariantCulture);
-                    ni.CumulativeFrequency = Convert.ToDouble(dataArray[2], CultureInfo.InvariantCulture);
-                    ni.Rank = Convert.ToInt64(dataArray[3]);
+                    ni.Name = dataList[0];
+                    ni.Frequency = Convert.ToDouble(dataList[1], CultureInfo.InvariantCulture);
+                    ni.CumulativeFrequency = Convert.ToDouble(dataList[2], CultureInfo.InvariantCulture);
+                    ni.Rank = Convert.ToInt64(dataList[3]);
 
                     // SortedList.Add throws ArgumentException when two rows share a rank.
                     list.Add(ni.Rank, ni);
