@@ -54,15 +54,10 @@ namespace NameGenerator
 
             if (mNameList != null && mNameList.Count > 0)
             {
-                string name;
-                ListViewItem item;
-                string gender;
                 foreach (NameInfoPair pair in mNameList)
                 {
-                    name = pair.FirstName.Name + " " + pair.LastName.Name;
-                    item = new ListViewItem();
-                    item.Text = name;
-                    gender = (pair.Male) ? "Male" : "Female";
+                    ListViewItem item = new ListViewItem();
+                    item.Text = pair.FirstName.Name + " " + pair.LastName.Name;
 
                     // Custom names fill all three detail columns with "--", gender included. Every
                     // row keeps three subitems so it lines up with the four headers.
@@ -74,7 +69,7 @@ namespace NameGenerator
                     }
                     else
                     {
-                        item.SubItems.Add(gender);
+                        item.SubItems.Add((pair.Male) ? "Male" : "Female");
                         item.SubItems.Add(pair.FirstName.Rank.ToString());
                         item.SubItems.Add(pair.LastName.Rank.ToString());
                     }
